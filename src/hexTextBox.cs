@@ -1,0 +1,62 @@
+namespace seriPortHaberlesmesi
+{
+    using System.ComponentModel;
+    using System.Windows.Forms;
+
+    public class hexTextBox : TextBox
+    {
+        private bool m_HexaDecimal = true;
+        private System.ComponentModel.IContainer components = null;
+
+        public hexTextBox()
+        {
+            this.InitializeComponent();
+        }
+        public bool HexaDecimal
+        {
+            get
+            {
+                return m_HexaDecimal;
+            }
+            set
+            {
+                m_HexaDecimal = value;
+            }
+        }
+        private void hexTextBox_Keypress(object sender, KeyPressEventArgs e)
+        {
+            if (m_HexaDecimal == true)
+            {
+                if (((e.KeyChar >= 'A') && (e.KeyChar < 'G')) || ((e.KeyChar >= '0') && (e.KeyChar < ':')) || ((e.KeyChar >= 'a') && (e.KeyChar < 'g')))
+                {
+                    e.Handled = false;
+                }
+                else if (e.KeyChar == 8)
+                {
+                    e.Handled = false;
+                }
+                else
+                {
+                    e.Handled = true;
+                }
+            }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.SuspendLayout();
+            this.KeyPress += new KeyPressEventHandler(this.hexTextBox_Keypress);
+            this.ResumeLayout(false);
+
+        }
+    }
+}
