@@ -111,11 +111,11 @@ namespace seriPortHaberlesmesi
 
         public static string AddCharToEndWith16Byte(this string str, string chars)
         {
-            int str16 = ((str == null) ? (0) : (32 - str.Length % 32));
-            if (str16 > 0)
+            int addCount = ((str == null) ? (0) : (32 - str.Length % 32));
+            if (addCount > 0)
             {
                 string addChars = "";
-                for (int j = 0; j < str16; j++)
+                for (int j = 0; j < addCount; j++)
                 {
                     addChars += chars;
                 }
@@ -150,11 +150,11 @@ namespace seriPortHaberlesmesi
 
         public static string AddZeroToHead(this string str, int bitCount)
         {
-            int str16 = ((str == null) ? (0) : (bitCount - str.Length));
-            if (str16 > 0)
+            int addCount = ((str == null) ? (0) : (bitCount - str.Length));
+            if (addCount > 0)
             {
                 string addChars = "";
-                for (int j = 0; j < str16; j++)
+                for (int j = 0; j < addCount; j++)
                 {
                     addChars += "0";
                 }
@@ -328,11 +328,11 @@ namespace seriPortHaberlesmesi
 
         public static string AddZero(this string str, int bitCount)
         {
-            int str16 = ((str == null) ? (0) : (bitCount - str.Length));
-            if (str16 > 0)
+            int addCount = ((str == null) ? (0) : (bitCount - str.Length));
+            if (addCount > 0)
             {
                 string addChars = "";
-                for (int j = 0; j < str16; j++)
+                for (int j = 0; j < addCount; j++)
                 {
                     addChars += "0";
                 }
@@ -554,18 +554,18 @@ namespace seriPortHaberlesmesi
                 i += 2; saya++;
             }
             byte[] sonKeyByte = new byte[sonKey.Length / 2];
-            byte asdasd = 0;
+            byte temp = 0;
             for (int i = 0; i < karistir.Length; i++)
             {
                 sonKeyByte[i] = (byte)System.Convert.ToInt32(karistir[i], 16);
             }
             for (int i = 0; i < 4; i++)
             {
-                asdasd = sonKeyByte[1 + i * 4];
+                temp = sonKeyByte[1 + i * 4];
                 sonKeyByte[1 + i * 4] = sonKeyByte[2 + i * 4];
                 sonKeyByte[2 + i * 4] = sonKeyByte[0 + i * 4];
                 sonKeyByte[0 + i * 4] = sonKeyByte[3 + i * 4];
-                sonKeyByte[3 + i * 4] = asdasd;
+                sonKeyByte[3 + i * 4] = temp;
             }
             for (int i = 0; i < sonKeyByte.Length; i++)
             {
