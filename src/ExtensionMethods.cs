@@ -12,9 +12,7 @@ namespace seriPortHaberlesmesi
 
         public static DateTime FirstDayOfMonth(this DateTime dt)
         {
-            DateTime time;
-            time = new DateTime(dt.Year, dt.Month, 1);
-            return time;
+            return new DateTime(dt.Year, dt.Month, 1);
         }
 
         public static DateTime LastDayOfMonth(this DateTime dt)
@@ -24,16 +22,12 @@ namespace seriPortHaberlesmesi
 
         public static DateTime FirstDayAndTimeOfMonth(this DateTime dt, string time)
         {
-            DateTime date;
-            date = Convert.ToDateTime(dt.Date.FirstDayOfMonth().ToShortDateString() + " " + time);
-            return date;
+            return Convert.ToDateTime(dt.Date.FirstDayOfMonth().ToShortDateString() + " " + time);
         }
 
         public static DateTime LastDayAndTimeOfMonth(this DateTime dt, string time)
         {
-            DateTime date;
-            date = Convert.ToDateTime(dt.Date.LastDayOfMonth().ToShortDateString() + " " + time);
-            return date;
+            return Convert.ToDateTime(dt.Date.LastDayOfMonth().ToShortDateString() + " " + time);
         }
 
         public static bool IsNull(this object source)
@@ -47,10 +41,7 @@ namespace seriPortHaberlesmesi
 
         public static bool Match(this string value, string pattern)
         {
-            Regex regex;
-
-            regex = new Regex(pattern);
-            return regex.IsMatch(value);
+            return new Regex(pattern).IsMatch(value);
         }
 
         public static int ToInt32(this string value)
@@ -136,7 +127,7 @@ namespace seriPortHaberlesmesi
             foreach (char c in asciiString)
             {
                 Int32 value = c;
-                str += String.Format("{0:x2}", (uint)System.Convert.ToInt32(value.ToString()));
+                str += String.Format("{0:x2}", value);
                 
             }
             return str;
@@ -385,9 +376,7 @@ namespace seriPortHaberlesmesi
         public static string aesSifreliYazdir(this string gelenDeger)
         {
             string Cikacak = "";
-            string sonKey = "";
-
-            sonKey = gelenDeger.Substring(gelenDeger.Length - 6, 6);
+            string sonKey = gelenDeger.Substring(gelenDeger.Length - 6, 6);
             gelenDeger = gelenDeger.Substring(0, gelenDeger.Length - 6);
             if (gelenDeger.Length > 32)
             {
@@ -435,11 +424,11 @@ namespace seriPortHaberlesmesi
             }
             for (int i = 0; i < 16; i++)
             {
-                aes.block[i] = System.Int32.Parse(gelen.Substring(i * 2, 2).ToString(), System.Globalization.NumberStyles.HexNumber);
+                aes.block[i] = System.Int32.Parse(gelen.Substring(i * 2, 2), System.Globalization.NumberStyles.HexNumber);
             }
             for (int i = 0; i < 16; i++)
             {
-                aes.key[i] = System.Int32.Parse(sonKey.Substring(i * 2, 2).ToString(), System.Globalization.NumberStyles.HexNumber);
+                aes.key[i] = System.Int32.Parse(sonKey.Substring(i * 2, 2), System.Globalization.NumberStyles.HexNumber);
             }
             aes.encrypt();
             for (int i = 0; i < 16; i++)
@@ -452,7 +441,6 @@ namespace seriPortHaberlesmesi
         public static string aesCoz(this string deger)
         {
             int count = System.Convert.ToInt32(deger.Substring(0, 4),16);
-            string degerAc = deger.Substring(4, deger.Length-4);
             string cozum = "";
             string tempDeger = deger.Substring(4,deger.Length-4);
             string[] tutucu = new string[deger.Length];
@@ -471,7 +459,7 @@ namespace seriPortHaberlesmesi
             }
             else
             {
-                cozum = aesCozumle(degerAc);
+                cozum = aesCozumle(tempDeger);
             }
             cozum = cozum.Substring(0, count*2);    
             return cozum;
@@ -500,11 +488,11 @@ namespace seriPortHaberlesmesi
             }
             for (int i = 0; i < 16; i++)
             {
-                aes.block[i] = System.Int32.Parse(gelen.Substring(i * 2, 2).ToString(), System.Globalization.NumberStyles.HexNumber);
+                aes.block[i] = System.Int32.Parse(gelen.Substring(i * 2, 2), System.Globalization.NumberStyles.HexNumber);
             }
             for (int i = 0; i < 16; i++)
             {
-                aes.key[i] = System.Int32.Parse(sonKey.Substring(i * 2, 2).ToString(), System.Globalization.NumberStyles.HexNumber);
+                aes.key[i] = System.Int32.Parse(sonKey.Substring(i * 2, 2), System.Globalization.NumberStyles.HexNumber);
             }
             aes.decrypt();
             for (int i = 0; i < 16; i++)
