@@ -27,11 +27,11 @@ namespace seriPortHaberlesmesi
         {
             if (m_HexaDecimal == true)
             {
-                if (((e.KeyChar >= 'A') && (e.KeyChar < 'G')) || ((e.KeyChar >= '0') && (e.KeyChar < ':')) || ((e.KeyChar >= 'a') && (e.KeyChar < 'g')))
+                if (((e.KeyChar >= 'A') && (e.KeyChar <= 'F')) || ((e.KeyChar >= '0') && (e.KeyChar <= '9')) || ((e.KeyChar >= 'a') && (e.KeyChar <= 'f')))
                 {
                     e.Handled = false;
                 }
-                else if (e.KeyChar == 8)
+                else if (e.KeyChar == (char)Keys.Back)
                 {
                     e.Handled = false;
                 }
